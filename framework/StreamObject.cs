@@ -135,7 +135,7 @@ namespace Dot.StreamObject {
 			for (int i = 0; i < oValues.Length; i++) {
 				object oValue = oValues[i];
 				if (oValue is DateTime) {
-					oValue = ((DateTime)oValue).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+					oValue = (DateTime)oValue == DateTime.MinValue ? "" : ((DateTime)oValue).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
 				}
 				else if (oValue is decimal) {
 					oValue = ((decimal)oValue).ToString(CultureInfo.InvariantCulture);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
 using System.Text.RegularExpressions;
@@ -26,10 +27,16 @@ namespace UID02811B.Tests {
 			+ "INSERT INTO UOMTBLM VALUES ('PCS'); INSERT INTO WHLOCTM VALUES ('W1', 'L1');"
 			+ "INSERT INTO COLORTM VALUES ('RED'); INSERT INTO SIZECDM VALUES ('XL');";
 
+		static readonly List<StreamContext> Opened = new List<StreamContext>();
+
+		/// <summary>
+		/// Empties the file and makes it anew (the file itself stays: a connection the collector
+		/// closes late would take a new file's -wal with it).
+		/// </summary>
 		public static void Fresh(string cSQL) {
-			foreach (string cSuffix in new[] { "", "-wal", "-shm" }) {
-				System.IO.File.Delete(File + cSuffix);
-			}
+			Opened.ForEach(o => o.Close());
+			Opened.Clear();
+			Execute("PRAGMA writable_schema = 1; DELETE FROM sqlite_master; PRAGMA writable_schema = 0; VACUUM;");
 			Execute(System.IO.File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "schema.sql")) + cSQL);
 		}
 		public static void Execute(string cSQL) {
@@ -60,6 +67,7 @@ namespace UID02811B.Tests {
 		public static UID02811BM Model(string cLOGON_ID) {
 			UID02811BM objModel = new UID02811BM();
 			objModel.Trans = new StreamContext("TEST");
+			Opened.Add(objModel.Trans);
 			objModel.Trans.Writeable = true;
 			objModel.ZZLiveBlock = "LB1";
 			objModel.ZZLOGON_ID = cLOGON_ID;
