@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Configuration;
 using System.Data;
 using System.Globalization;
@@ -19,9 +20,11 @@ namespace Dot.StreamObject {
 		private SqliteConnection _Connection;
 		private SqliteTransaction _Transaction;
 		private static Dictionary<string, List<string>> _Keys = new Dictionary<string, List<string>>();
+		/// <summary>The application's settings (Web.config for the page), read once.</summary>
+		internal static readonly NameValueCollection Settings = ConfigurationManager.AppSettings;
 
 		public StreamContext(string DbName) {
-			string cFile = ConfigurationManager.AppSettings[DbName ?? ""];
+			string cFile = Settings[DbName ?? ""];
 			if (String.IsNullOrEmpty(cFile)) {
 				throw new ConfigurationErrorsException("No database file is set for '" + DbName + "'");
 			}

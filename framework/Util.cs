@@ -1,5 +1,4 @@
 using System;
-using System.Configuration;
 using System.Globalization;
 using System.Text;
 using System.Web;
@@ -46,7 +45,7 @@ namespace Ixlelin.Framework.Util {
 		}
 		/// <summary>The application setting DbName: the name of the setting that holds the database file.</summary>
 		public static string DbName() {
-			return ConfigurationManager.AppSettings["DbName"] ?? "";
+			return StreamContext.Settings["DbName"] ?? "";
 		}
 	}
 

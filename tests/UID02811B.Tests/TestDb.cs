@@ -6,6 +6,7 @@ using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.UI;
 using Dot.StreamObject;
+using Ixlelin.Framework.Util;
 using Ixlelin.UserPanel;
 using Mono.Data.Sqlite;
 using Xunit;
@@ -76,6 +77,9 @@ namespace UID02811B.Tests {
 		}
 		/// <summary>One request of the page, its fields posted as the form would post them; the rendered HTML.</summary>
 		public static string Page(string cFields) {
+			// Once System.Web makes a request, the settings are read as a web application's; the
+			// framework holds the ones it read before.
+			ZZGeneral.DbName();
 			HttpContext objHttpContext = new HttpContext(new HttpRequest("UID02811B.aspx", "http://localhost/UID02811B.aspx", cFields), new HttpResponse(TextWriter.Null));
 			HttpContext.Current = objHttpContext;
 			UID02811BUI objPage = new UID02811BUI();
