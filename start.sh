@@ -17,4 +17,4 @@ fi
 nohup fastcgi-mono-server4 /applications=/:"$PWD/web/" /socket=tcp:127.0.0.1:9000 > run/fastcgi.log 2>&1 &
 echo $! > run/fastcgi.pid
 nginx -p "$PWD/" -c conf/nginx.conf
-echo "Open http://127.0.0.1:8080/UID02811B.aspx?ZZLiveBlock=<live block>&ZZPNL.UID02811A.XFG_NO=<FG_NO>"
+echo "Open http://127.0.0.1:8080/UID02811B.aspx?ZZLiveBlock=LB-DEMO&ZZPNL.UID02811A.XFG_NO=<FG_NO> (see README)"

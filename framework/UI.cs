@@ -196,7 +196,7 @@ namespace Ixlelin.Framework.UI {
 			bool bRow = false;
 			bool bCell = false;
 			foreach (AComponent objControl in objControls) {
-				if (objControl.STATUS_CODE == "HIDDEN" || objControl is WebHideBox) {
+				if (objControl.STATUS_CODE == "HIDDEN") {
 					objTextWriter.Write("<input type=\"hidden\" name=\"" + AComponent.Html(objControl.Name) + "\" value=\"" + AComponent.Html(objControl.Text) + "\">");
 					continue;
 				}
