@@ -6,7 +6,6 @@ using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
-using System.Text;
 using Mono.Data.Sqlite;
 
 namespace Dot.StreamObject {

@@ -34,6 +34,9 @@ namespace UID02811B.Tests {
 		/// Empties the file and makes it anew (the file itself stays: a connection the collector
 		/// closes late would take a new file's -wal with it).
 		/// </summary>
+		/// <summary>The first request of the screen for header H1, by the user of LB1.</summary>
+		public const string Open = "ZZLiveBlock=LB1&ZZPNL.UID02811A.XFG_NO=H1";
+
 		public static void Fresh(string cSQL) {
 			Opened.ForEach(o => o.Close());
 			Opened.Clear();
@@ -107,6 +110,9 @@ namespace UID02811B.Tests {
 				oFields[oMatch.Groups[1].Value] = HttpUtility.HtmlDecode(oSelected.Groups[1].Value);
 			}
 			return oFields;
+		}
+		public static string Value(string cHtml, string cName) {
+			return Form(cHtml)[cName];
 		}
 		/// <summary>A button's post: the page's fields with the event, the status it leads to and any changes.</summary>
 		public static string Click(string cHtml, string cEventArgs, string cEventStatus, params string[] cChanges) {
