@@ -173,7 +173,7 @@ namespace Ixlelin.Framework {
 			if (String.IsNullOrEmpty(cColumns) || String.IsNullOrEmpty(cValue)) {
 				return;
 			}
-			string cPattern = Literal("%" + cValue.Replace("\\", "\\\\").Replace("%", "\\%").Replace("_", "\\_") + "%");
+			string cPattern = Literal(StreamContext.ContainsPattern(cValue));
 			List<string> cTerms = new List<string>();
 			foreach (string cColumn in cMarker == "ZZLOOKUP_ANY_COLUMN" ? cColumns.Split(';') : new string[] { cColumns }) {
 				if (cColumn != "") {

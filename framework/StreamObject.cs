@@ -173,6 +173,10 @@ namespace Dot.StreamObject {
 		internal bool HasColumn(string cTable, string cColumn) {
 			return Query("SELECT name FROM pragma_table_info(@p0) WHERE name = @p1", cTable, cColumn).Count > 0;
 		}
+		/// <summary>The LIKE pattern (with ESCAPE '\') that matches a text containing the value.</summary>
+		internal static string ContainsPattern(string cValue) {
+			return "%" + cValue.Replace("\\", "\\\\").Replace("%", "\\%").Replace("_", "\\_") + "%";
+		}
 		/// <summary>COLUMN or TABLE.COLUMN as quoted SQL identifiers.</summary>
 		internal static string QuoteName(string cName) {
 			List<string> cParts = new List<string>();
@@ -306,7 +310,7 @@ namespace Dot.StreamObject {
 			List<string> cParts = new List<string>();
 			foreach (string[] cTerm in _Terms) {
 				if (cTerm[1] == "LIKE") {
-					oValues.Add("%" + cTerm[2].Replace("\\", "\\\\").Replace("%", "\\%").Replace("_", "\\_") + "%");
+					oValues.Add(StreamContext.ContainsPattern(cTerm[2]));
 					cParts.Add(StreamContext.QuoteName(cTerm[0]) + " LIKE @p" + (oValues.Count - 1) + " ESCAPE '\\'");
 				}
 				else {
