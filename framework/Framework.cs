@@ -75,7 +75,7 @@ namespace Ixlelin.Framework {
 			_ACCESS_AUTH = objRows.Count > 0 ? objRows[0] : new VContexts();
 		}
 		public void AccessCondition(Condition objCondition) {
-			foreach (string[] cTerm in Terms(StreamContext.TableOf(objCondition.Criteria.EntityType))) {
+			foreach (string[] cTerm in Terms(TABLE_NAME)) {
 				objCondition.Add(cTerm[0], cTerm[1], cTerm[2]);
 			}
 		}

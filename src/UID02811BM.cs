@@ -580,6 +580,7 @@ namespace Ixlelin.UserPanel
                     criteriaRetrieve.OrderBy("FG_DT", bOrderByAsc);
                     break;
             }
+            _DataPermission.TABLE_NAME = "FGNDTLM";
             _DataPermission.AccessCondition(objCondition);
 
             if (!Util.IsNullOrEmpty(_Entity.FG_NO))
@@ -942,6 +943,7 @@ namespace Ixlelin.UserPanel
             objRetrieveEntity = new CriteriaRetrieve(typeof(FGNDTLMEntity));
             objCondition = objRetrieveEntity.NewCondition();
             objCondition.Equals("FG_DT", _Entity.FG_DT);
+            _DataPermission.TABLE_NAME = "FGNDTLM";
             _DataPermission.UpdateCondition(objCondition);
             EntityObject objEntityObject = Trans.RetrieveEntity(objRetrieveEntity);
             if (null != objEntityObject)
@@ -1105,6 +1107,7 @@ namespace Ixlelin.UserPanel
             objRetrieveEntity = new CriteriaRetrieve(typeof(FGNDTLMEntity));
             objCondition = objRetrieveEntity.NewCondition();
             objCondition.Equals("FG_DT", _Entity.FG_DT);
+            _DataPermission.TABLE_NAME = "FGNDTLM";
             _DataPermission.DeleteCondition(objCondition);
             EntityObject objEntityObject = Trans.RetrieveEntity(objRetrieveEntity);
             if (null != objEntityObject)

@@ -137,8 +137,8 @@ namespace UID02811B.Tests {
 		public void DocumentRightsRefuseEachActionAndDataRightsLimitTheLines() {
 			TestDb.Fresh(TestDb.Masters + TestDb.Lines(3) + "UPDATE FGNDTLM SET ZSECURITY_CODE1 = 'A', ZSECURITY_RIGHT = 50 WHERE FG_DT <> 'H10002';"
 				+ "UPDATE FGNDTLM SET ZSECURITY_RIGHT = 90 WHERE FG_DT = 'H10003';"
-				+ "INSERT INTO ZZDOCRIGHT VALUES ('UID02811B', 'U2', 'ACCESS'), ('UID02811B', 'U2', 'UPDATE');"
-				+ "INSERT INTO ZZDATARIGHT (LOGON_ID, TABLE_NAME, SECURITY_CODE1, SECURITY_RIGHT) VALUES ('U2', 'FGNDTLM', 'A', 50);");
+				+ "INSERT INTO ZZDOCRIGHT VALUES ('UID02811B', 'U2', 'ACCESS'), ('UID02811B', 'U2', 'UPDATE'), ('UID02811B', 'U3', 'DELETE');"
+				+ "INSERT INTO ZZDATARIGHT (LOGON_ID, TABLE_NAME, SECURITY_CODE1, SECURITY_RIGHT) VALUES ('U2', 'FGNDTLM', 'A', 50), ('U3', 'FGNDTLM', 'A', 50);");
 			UID02811BM objNobody = TestDb.Model("NOBODY");
 			Assert.Equal("UID02811B/NotAccessRight", Codes(objNobody.Retrieves(new XEventArgs { UDEF_CODE = "FIRST" }, new UID02811BE())));
 			Assert.Equal("UID02811B/NotAccessRight", Codes(objNobody.Search(new XEventArgs(), new UID02811BE())));
@@ -148,9 +148,14 @@ namespace UID02811B.Tests {
 			Assert.Equal("UID02811B/NotAddnewRight", Codes(objModel.AddNew(Line("WO1", 1, "R"))));
 			Assert.Equal("UID02811B/NotDeleteRight", Codes(objModel.Delete(new UID02811BE { FG_DT = "H10001" })));
 			Assert.Equal("H10001", objModel.Retrieves(new XEventArgs { UDEF_CODE = "LAST" }, new UID02811BE { FG_NO = "H1" }).FG_DT);
+			Assert.Equal("H10001", objModel.Retrieves(new XEventArgs { UDEF_CODE = "LAST" }, new UID02811BE { FG_NO = "H1" }).FG_DT);
 			UID02811BE objOutside = Line("WO1", 5, "R");
 			objOutside.FG_DT = "H10002";
 			Assert.Equal("FG_DT/DataNotFd", Codes(objModel.Update(objOutside)));
+			objModel.Trans.Close();
+			UID02811BM objDeleter = TestDb.Model("U3");
+			objDeleter.Verify(objOutside);
+			Assert.Equal("FG_DT/DataNotFd", Codes(objDeleter.Delete(new UID02811BE { FG_DT = "H10002" })));
 		}
 	}
 }
