@@ -63,7 +63,7 @@ namespace Ixlelin.UserPanel {
 					_XEventArgs.Data["LOOKUP_DATA"] = _UID02811BV.ZZLookup;
 					_XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "FG_DT";
 					_UID02811BV.ZZPanels["UID02811B", "lookup"] = _UID02811BV.ZZLookup;
-					_UID02811BV.ZZPanels["UID02811B", "column"] = _UID02811BV.ZZLookup;
+					_UID02811BV.ZZPanels["UID02811B", "column"] = _UID02811BV.ZZWebOption;
 				}
 			}
 			else if (cDefined_Code == "PICKUP") {

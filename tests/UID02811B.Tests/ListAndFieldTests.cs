@@ -62,6 +62,9 @@ namespace UID02811B.Tests {
 			Assert.Equal("ZZLOOKUP_ANY_COLUMN", TestDb.Value(cHtml, "Txt_Quick_Field"));
 			Assert.Equal("rmk2", TestDb.Value(cHtml, "Txt_FGNDTLM_TRANS_RMK"));
 			Assert.Equal("H10002*", Rows(cHtml));
+			cHtml = TestDb.Click(cHtml, "RETRIEVE;LOOKUP", "VIEW", "Txt_Quick_Value", "H10003", "Txt_Quick_Field", "");
+			cHtml = TestDb.Click(cHtml, "RETRIEVE;ACTIVETAB", "VIEW", "Txt_Quick_Value", "", "Txt_Quick_Field", "");
+			Assert.Equal("H10003", TestDb.Value(TestDb.Click(cHtml, "RETRIEVE;LOOKUP", "VIEW"), "Txt_FGNDTLM_FG_DT"));
 		}
 
 		[Fact]
