@@ -227,11 +227,13 @@ namespace Ixlelin.UserPanel {
 				}			
 			}			
 			catch ( Exception oException ) {				
+				_UID02811BV.Exceptions.Add( new Dot.StreamObject.LogisticException( "UID02811B", oException.GetType().Name, oException.Message ) );
 				Dot.StreamObject.ZZTrace.Error(ZFILE_NAME, oException );				
 				try {					
 					base.Trans.RollBack();				
 				}				
-				catch ( Exception ) {				
+				catch ( Exception oRollBackException ) {				
+					Dot.StreamObject.ZZTrace.Error( ZFILE_NAME, oRollBackException );
 				}			
 			}			
 			finally {				

@@ -68,6 +68,8 @@ namespace UID02811B.Tests {
 			Assert.Equal("WO1", TestDb.Value(cHtml, "Txt_FGNDTLM_TRANS_WO_NO"));
 			Assert.Equal("typed ref", TestDb.Value(cHtml, "Txt_FGNDTLM_REFX_NO"));
 			Assert.Equal("0", TestDb.Scalar("SELECT COUNT(*) FROM FGNDTLM"));
+			TestDb.Execute("INSERT INTO ZZDEFAULT VALUES ('UID02811B', 'TRANS_QTY', 'four');");
+			Assert.Contains("<li>UID02811B: FormatException ", TestDb.Click(TestDb.Page(TestDb.Open), "DEFAULT", "ADDNEW"));
 		}
 
 		[Fact]
