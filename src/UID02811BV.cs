@@ -295,7 +295,7 @@ namespace Ixlelin.UserPanel{
 			objFGNDTLM_FG_NOBrw.Data_Viewer = "";
 			objFGNDTLM_FG_NOBrw.ACTIVE_FIELD = "FGNHDTM.FG_NO";
 			objFGNDTLM_FG_NO.OnBlurEvents = "RefreshData('UGET0023A','XREF','Txt_FGNDTLM_FG_NO');";
-			objFGNDTLM_FG_NO.OnBlurEvents = "RefreshData('UGET0012A','VIEW','Txt_FGNDTLM_FG_NO');";
+			objFGNDTLM_FG_NO.OnBlurEvents = "RefreshData('UGET0023A','VIEW','Txt_FGNDTLM_FG_NO');";
 			objFGNDTLM_FG_NO.UGET_CODE = "UGET0023A";
 			objFGNDTLM_FG_DT.Name = "Txt_FGNDTLM_FG_DT";
 			objFGNDTLM_FG_DT.OnBlurEvents = "";
