@@ -250,7 +250,7 @@ namespace Dot.StreamObject {
 		/// <summary>At most this many rows; 0 for all.</summary>
 		public int Top { get; set; }
 		public Condition NewCondition() {
-			Condition objCondition = new Condition(this);
+			Condition objCondition = new Condition();
 			_Conditions.Add(objCondition);
 			return objCondition;
 		}
@@ -279,9 +279,7 @@ namespace Dot.StreamObject {
 	public class Condition {
 		private List<string[]> _Terms = new List<string[]>();
 		private List<Condition> _Group = new List<Condition>();
-		internal CriteriaRetrieve Criteria;
-		internal Condition(CriteriaRetrieve objCriteria) {
-			Criteria = objCriteria;
+		internal Condition() {
 		}
 		public void Equals(string cColumn, string cValue) {
 			Add(cColumn, "=", cValue);
@@ -297,7 +295,7 @@ namespace Dot.StreamObject {
 			Add(cColumn, "LIKE", cValue);
 		}
 		public Condition NewCondition() {
-			Condition objCondition = new Condition(Criteria);
+			Condition objCondition = new Condition();
 			_Group.Add(objCondition);
 			return objCondition;
 		}
