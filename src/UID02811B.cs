@@ -250,7 +250,6 @@ namespace Ixlelin.UserPanel {
 		/// </summary>
 		public override void OnInit(HttpContext objHttpContext) {
 			_UID02811BV.OnInit(objHttpContext);
-			base.DbName = _UID02811BV.DbName;			
 			base.DbName = _UID02811BV.DbName;
 			base.ZZEventArgs = _UID02811BV.ZZEventArgs;
 			base.ZZVIEW_STATUS_CODE = _UID02811BV.ZZVIEW_STATUS_CODE;
