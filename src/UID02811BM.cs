@@ -1131,7 +1131,7 @@ namespace Ixlelin.UserPanel
         //
         // UserDefine Script Section
         //
-        public UID02811BE UserDefine(XEventArgs cMethod, UID02811BE _Entity)
+        public UID02811BE UserDefine(XEventArgs objEventArgs, UID02811BE _Entity)
         {
             return _Entity;
         }
