@@ -780,7 +780,7 @@ namespace Ixlelin.UserPanel{
 		///<summary>
 		///描繪頁面
 		///</summary>
-		///<param name="HtmTxtWriter objTextWriter">HTML Writer寫入HTML Object</param>
+		///<param name="HtmlTextWriter objTextWriter">HTML Writer寫入HTML Object</param>
 		public void Render(System.Web.UI.HtmlTextWriter objTextWriter){
 			// The view status and stage are stored in the shared panels under UID02811B before the
 			// toolbar and list are built.
