@@ -238,8 +238,7 @@ namespace Ixlelin.UserPanel{
 			_WebOption.VIEW_STATUS_CODE = "VIEW";
 			// The setting defaults to YES. When it is on, the any-column choice is listed first
 			// and the option selector itself is set to HIDDEN.
-			bool check = objZZSetting.getBoolean("ZZLOOKUP_ANY_COLUMN", "YES");
-			if(check){
+			if(objZZSetting.getBoolean("ZZLOOKUP_ANY_COLUMN", "YES")){
 				_WebOption.Add("ZZLOOKUP_ANY_COLUMN",_Captions.Caption(UID_CODE,"lbl_ZZLOOKUP_ANY_COLUMN"));
 				_WebOption.STATUS_CODE  = "HIDDEN";
 				_WebOption.VIEW_STAGEU_CODE  = "HIDDEN";
