@@ -30,13 +30,13 @@ namespace UID02811B.Tests {
 
 		static readonly List<StreamContext> Opened = new List<StreamContext>();
 
+		/// <summary>The first request of the screen for header H1, by the user of LB1.</summary>
+		public const string Open = "ZZLiveBlock=LB1&ZZPNL.UID02811A.XFG_NO=H1";
+
 		/// <summary>
 		/// Empties the file and makes it anew (the file itself stays: a connection the collector
 		/// closes late would take a new file's -wal with it).
 		/// </summary>
-		/// <summary>The first request of the screen for header H1, by the user of LB1.</summary>
-		public const string Open = "ZZLiveBlock=LB1&ZZPNL.UID02811A.XFG_NO=H1";
-
 		public static void Fresh(string cSQL) {
 			Opened.ForEach(o => o.Close());
 			Opened.Clear();
