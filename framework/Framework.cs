@@ -75,7 +75,7 @@ namespace Ixlelin.Framework {
 			_ACCESS_AUTH = objRows.Count > 0 ? objRows[0] : new VContexts();
 		}
 		public void AccessCondition(Condition objCondition) {
-			foreach (string[] cTerm in Terms(TABLE_NAME)) {
+			foreach (string[] cTerm in Terms()) {
 				objCondition.Add(cTerm[0], cTerm[1], cTerm[2]);
 			}
 		}
@@ -85,16 +85,16 @@ namespace Ixlelin.Framework {
 		public void DeleteCondition(Condition objCondition) {
 			AccessCondition(objCondition);
 		}
-		/// <summary>The terms (column, operator, value) that keep the rows outside the rights out of a table.</summary>
-		internal List<string[]> Terms(string cTable) {
+		/// <summary>The terms (column, operator, value) that keep the rows outside the rights out of TABLE_NAME.</summary>
+		internal List<string[]> Terms() {
 			List<string[]> cTerms = new List<string[]>();
-			if (_ACCESS_AUTH.Count > 0 && Trans.HasColumn(cTable, "ZSECURITY_RIGHT")) {
+			if (_ACCESS_AUTH.Count > 0 && Trans.HasColumn(TABLE_NAME, "ZSECURITY_RIGHT")) {
 				for (int i = 1; i <= 6; i++) {
 					if (_ACCESS_AUTH["SECURITY_CODE" + i] != "") {
-						cTerms.Add(new string[] { cTable + ".ZSECURITY_CODE" + i, "=", _ACCESS_AUTH["SECURITY_CODE" + i] });
+						cTerms.Add(new string[] { TABLE_NAME + ".ZSECURITY_CODE" + i, "=", _ACCESS_AUTH["SECURITY_CODE" + i] });
 					}
 				}
-				cTerms.Add(new string[] { cTable + ".ZSECURITY_RIGHT", "<=", _ACCESS_AUTH.getInteger("SECURITY_RIGHT").ToString(CultureInfo.InvariantCulture) });
+				cTerms.Add(new string[] { TABLE_NAME + ".ZSECURITY_RIGHT", "<=", _ACCESS_AUTH.getInteger("SECURITY_RIGHT").ToString(CultureInfo.InvariantCulture) });
 			}
 			return cTerms;
 		}

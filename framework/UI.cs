@@ -374,7 +374,7 @@ namespace Ixlelin.Framework.UI {
 			objDataPermission.ZZLOGON_ID = cLOGON_ID;
 			objDataPermission.TABLE_NAME = _Columns[0].TableName;
 			objDataPermission.DataAccessRight();
-			foreach (string[] cTerm in objDataPermission.Terms(_Columns[0].TableName)) {
+			foreach (string[] cTerm in objDataPermission.Terms()) {
 				objQLite.AddTerm(cTerm[0], cTerm[1], cTerm[2]);
 			}
 			objQLite.Make();
